@@ -188,9 +188,9 @@ public class AdManager: MonoBehaviour
 
 	void ShowInterstitial(bool forceShow = false){
 
-		// Range gives 0-99 and only draws above the probability return. With 20, draws 0-20 show
-		// an ad, 21 of 100. forceShow skips the draw.
-		if (!forceShow && UnityEngine.Random.Range(0, 100) > showInterstitialProb){
+		// Range gives 0-99 and draws at or above the probability return. With 20, draws 0-19 show
+		// an ad, 20 of 100. forceShow skips the draw.
+		if (!forceShow && UnityEngine.Random.Range(0, 100) >= showInterstitialProb){
 			return;
 		}
 		Debug.Log("ShowInterstitial");

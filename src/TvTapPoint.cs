@@ -66,7 +66,7 @@ public class TvTapPoint : MonoBehaviour
 				selectIndex = setChara[i];
 				break;
 			}
-			weightSum += adTapInfoList[setChara[i]].weight;
+			weightSum += adTapInfoList[setChara[i+1]].weight;
 		}
 	}
 
