@@ -44,7 +44,7 @@ public static class Program
 				GameObject obj = GameObject.Find(word[1]);
 				if (obj)
 				{
-					obj.SendMessage(word[2], word.Length < 4 ? null : int.TryParse(word[3], out int number) ? number : bool.TryParse(word[3], out bool flag) ? flag : word[3]);
+					obj.SendMessage(word[2], word.Length < 4 ? null : bool.TryParse(word[3], out bool flag) ? flag : word[3]);
 				}
 				else
 				{

@@ -17,14 +17,14 @@ public class RuleTests : Play
 		for (int draw = 0; draw < 4; draw++)
 		{
 			Seed(r => r.Next(0, 4) == draw);
-			ad.SendMessage("ShowVideo");
+			ad.gameObject.SendMessage("ShowVideo");
 			Assert.Equal(draw == 1 ? 2 : 1, Count(shown[draw]));
 		}
 		foreach (AdManager.AdInfo info in ad.video)
 		{
 			info.Android = false;
 		}
-		ad.SendMessage("ShowVideo");
+		ad.gameObject.SendMessage("ShowVideo");
 		Assert.Equal(4, shown.Distinct().Sum(Count));
 		Assert.Equal(4, Count("Fever start") + Object.FindObjectsOfType<SpriteRenderer>().Count(r => r.name.EndsWith("Present(Clone)")));
 	}
@@ -40,7 +40,7 @@ public class RuleTests : Play
 		for (int toNum = 0; toNum < 6; toNum++)
 		{
 			Seed(r => r.Next(0, 6) == toNum);
-			tv.SendMessage("RandomSetAd");
+			tv.gameObject.SendMessage("RandomSetAd");
 			Assert.Equal(expected[toNum], tv.GetComponent<SpriteRenderer>().sprite.name);
 		}
 	}
@@ -77,18 +77,18 @@ public class RuleTests : Play
 		AdManager ad = Get<AdManager>("Ad");
 		ad.showInterstitialProb = 20;
 		Seed(r => r.Next(0, 100) == 20);
-		ad.SendMessage("ShowInterstitial");
+		ad.gameObject.SendMessage("ShowInterstitial");
 		Assert.Equal(0, Count("ShowInterstitial"));
 		Seed(r => r.Next(0, 100) == 19);
-		ad.SendMessage("ShowInterstitial");
+		ad.gameObject.SendMessage("ShowInterstitial");
 		Assert.Equal(1, Count("ShowInterstitial"));
 		ad.showInterstitialProb = 0;
 		Seed(r => r.Next(0, 100) == 0);
-		ad.SendMessage("ShowInterstitial");
+		ad.gameObject.SendMessage("ShowInterstitial");
 		Assert.Equal(1, Count("ShowInterstitial"));
 		ad.showInterstitialProb = 100;
 		Seed(r => r.Next(0, 100) == 99);
-		ad.SendMessage("ShowInterstitial");
+		ad.gameObject.SendMessage("ShowInterstitial");
 		Assert.Equal(2, Count("ShowInterstitial"));
 	}
 

@@ -11,13 +11,11 @@ public enum FiveAdErrorCode { NoAd }
 
 public class FiveAdConfig
 {
-	public string appId;
 	public List<FiveAdFormat> formats = new List<FiveAdFormat>();
 	public bool isTest;
 
 	public FiveAdConfig(string appId)
 	{
-		this.appId = appId;
 	}
 }
 
