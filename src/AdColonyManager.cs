@@ -65,7 +65,9 @@
 	private void OnVideoFinished (bool ad_was_shown)
 	{
 		Debug.Log ("On Video Finished");
-		GameObject.Find ("TvTapPoint").GetComponent<TvTapPoint> ().CreateRandomCoin(false);
+		if (ad_was_shown) {
+			GameObject.Find ("TvTapPoint").GetComponent<TvTapPoint> ().CreateRandomCoin(false);
+		}
 
 	}
 }

@@ -45,9 +45,8 @@ public class Trash : MonoBehaviour
 			}
 
 			Vector3 pos = transform.position;
-			// Gravity is subtracted per frame, not scaled by deltaTime, so the arc depends on
-			// frame rate.
-			movePower.y -= 100.0f;
+			// Gravity of 3000 units per second squared (100 a frame at 30 frames per second).
+			movePower.y -= 3000.0f*Time.deltaTime;
 			pos += movePower * Time.deltaTime;
 			transform.position = pos;
 
