@@ -42,7 +42,7 @@ using UnityEngine;
 
 	/// <summary>
 	/// Each call replaces the interstitial with a fresh one and starts a new load, whether or not
-	/// anything was shown. A slot still loading is dropped.
+	/// anything was shown. A slot not shown is disposed first.
 	/// </summary>
 	public void ShowInterstitial ()
 	{
@@ -51,6 +51,8 @@ using UnityEngine;
 		if (interstitial.GetState () == FiveAdState.Loaded) {
 			//広告の表示（広告の再生が終了するとOnFiveAdCloseが呼ばれる）
 			bool isSuccessful = interstitial.Show ();
+		} else {
+			interstitial.Dispose ();
 		}
 		interstitial = new FiveAdInterstitial (AndroidSlotID);
 		interstitial.SetListener (new Listener ());
