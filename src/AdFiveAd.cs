@@ -50,7 +50,7 @@ using UnityEngine;
 		//広告が再生可能な状態の場合は再生する
 		if (interstitial.GetState () == FiveAdState.Loaded) {
 			//広告の表示（広告の再生が終了するとOnFiveAdCloseが呼ばれる）
-			bool isSuccessful = interstitial.Show ();
+			interstitial.Show ();
 		} else {
 			interstitial.Dispose ();
 		}

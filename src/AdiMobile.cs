@@ -15,7 +15,7 @@ public class AdiMobile : MonoBehaviour {
 		IMobileSdkAdsUnityPlugin.start(Android_spotID);
 		// Callbacks are sent to this GameObject by its name, so renaming the object or the
 		// imobileSdkAds methods stops them arriving.
-		IMobileSdkAdsUnityPlugin.addObserver(base.gameObject.name);
+		IMobileSdkAdsUnityPlugin.addObserver(gameObject.name);
 	}
 
 	void Update () {

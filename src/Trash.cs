@@ -69,8 +69,7 @@ public class Trash : MonoBehaviour
 		{
 			isTap = true;
 			movePower.y = Random.Range(800.0f,1500.0f);
-			float x = Random.Range(300.0f,900.0f);
-			movePower.x = x;
+			movePower.x = Random.Range(300.0f,900.0f);
 			if(Random.Range(0,100) < 50)
 			{
 				movePower.x *= -1.0f;
