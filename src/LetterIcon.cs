@@ -6,7 +6,7 @@ using UnityEngine;
 public class LetterIcon : MonoBehaviour
 {
 	private ZukanManager zukanManagerScript;
-	private ZukanDetailManager zukanDetailManagerSctipt;
+	private ZukanDetailManager zukanDetailManagerScript;
 	private IconManager iconManagerScript;
 	private GameManager gameManagerScript;
 	public GameObject LetterDetailWindow;
@@ -16,7 +16,7 @@ public class LetterIcon : MonoBehaviour
 	{
 		gameManagerScript = GameObject.Find("GameManager").GetComponent<GameManager>();
 		zukanManagerScript = GameObject.Find("ZukanManager").GetComponent<ZukanManager>();
-		zukanDetailManagerSctipt = GameObject.Find("ZukanDetailManager").GetComponent<ZukanDetailManager>();
+		zukanDetailManagerScript = GameObject.Find("ZukanDetailManager").GetComponent<ZukanDetailManager>();
 		iconManagerScript = GameObject.Find("IconManager").GetComponent<IconManager>();
 	}
 	
@@ -61,7 +61,7 @@ public class LetterIcon : MonoBehaviour
 			//先にお手紙があるものでNewマークないものを調べて出す
 			for(int i=81; i<=98; i++)
 			{
-				if(zukanManagerScript.IsGet(i) && !zukanDetailManagerSctipt.GetIsTapNewMark(i))
+				if(zukanManagerScript.IsGet(i) && !zukanDetailManagerScript.GetIsTapNewMark(i))
 				{
 					GameObject window = (GameObject)Instantiate(LetterDetailWindow);
 					window.transform.name = "DetailWindowData";
@@ -71,7 +71,7 @@ public class LetterIcon : MonoBehaviour
 					GameObject.Find("SetColliderGrp").BroadcastMessage("SetBoxCollider",SendMessageOptions.DontRequireReceiver);
 					GameObject.Find("IconManager").GetComponent<IconManager>().SetAlpha(true);
 					// Marked as tapped so the next tap moves on to the next unread letter.
-					zukanDetailManagerSctipt.SetIsTapNewMark(i);
+					zukanDetailManagerScript.SetIsTapNewMark(i);
 					break;
 				}
 			}
